@@ -41,6 +41,7 @@ namespace torrelio
 			// 検索
 			bool result = base.processSearch();
 			if (!result) {
+				base.focusField("user_pass_entry");
 				return false;
 			}
 			
