@@ -39,8 +39,7 @@ namespace torrelio
 		private bool loginCheck()
 		{
 			// 検索
-			bool result = base.processSearch();
-			if (!result) {
+			if (!base.processSearch()) {
 				base.focusField("user_pass_entry");
 				return false;
 			}
@@ -50,8 +49,7 @@ namespace torrelio
 			string delFlg    = base.getFieldString("del_flg");
 			
 			// 不正
-			result = (pass.Equals(passEntry) && delFlg.Equals("0"));
-			if (!result) {
+			if (!(pass.Equals(passEntry) && delFlg.Equals("0"))) {
 				MessageUtil.showMessage(this.searchNoRecMsgId);
 				base.focusField("user_pass_entry");
 				return false;
@@ -63,8 +61,7 @@ namespace torrelio
 		/// <summary>ログインボタン</summary>
 		public void login()
 		{
-			bool result = loginCheck();
-			if (!result)
+			if (!loginCheck())
 			{
 				// 戻る
 				return;
@@ -79,10 +76,8 @@ namespace torrelio
 			// 機能一覧取得
 			this.loadKinoList();
 
-			result = saveLogin;
-			if (result) {
-				result = "1".Equals(base.getFieldString("chk_save"));
-				if (result) {
+			if (saveLogin) {
+				if ("1".Equals(base.getFieldString("chk_save"))) {
 					base.setSessionLocalString("w_login_term", base.getSessionString("login_term"));
 					base.setSessionLocalString("w_login_id", base.getSessionString("login_id"));
 					base.updateScriptCommit("saveLogin");
