@@ -17,7 +17,6 @@ namespace torrelio
 		/// <summary>背景色の保持</summary>
 		public enum KeepBGColor
 		{
-			標準 = 0
 		}
 	}
 }
